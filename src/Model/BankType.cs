@@ -1,0 +1,13 @@
+namespace PelraVik.Model;
+
+public enum BankType
+{
+    Mellat,
+    Parsian,
+    Tejarat,
+    Saderat,
+    EghtesadNovin,
+    Pasargad,
+    Sepah,
+    Saman
+}
