@@ -49,6 +49,7 @@ namespace PelraVik
         private PosButton posButton1;
         private PosButton posButton3;
         private PosButton posButton4;
+        private PosButton posButton5;
         private TabPage tabPage2;
         private TabPage tabPage3;
         private Button nextBtn;
@@ -418,6 +419,7 @@ namespace PelraVik
             posButton4 = new Controls.PosButton();
             posButton7 = new Controls.PosButton();
             posButton8 = new Controls.PosButton();
+            posButton5 = new Controls.PosButton();
             label3 = new System.Windows.Forms.Label();
             tabPage2 = new System.Windows.Forms.TabPage();
             panelSettings = new System.Windows.Forms.Panel();
@@ -480,6 +482,7 @@ namespace PelraVik
             flowLayoutPanel1.Controls.Add(posButton4);
             flowLayoutPanel1.Controls.Add(posButton7);
             flowLayoutPanel1.Controls.Add(posButton8);
+            flowLayoutPanel1.Controls.Add(posButton5);
             flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             flowLayoutPanel1.Location = new System.Drawing.Point(3, 38);
             flowLayoutPanel1.Margin = new System.Windows.Forms.Padding(4);
@@ -587,6 +590,20 @@ namespace PelraVik
             posButton8.Title = "سامان (Pax S800)";
             posButton8.UseVisualStyleBackColor = true;
             posButton8.Click += posButton8_Click;
+            // 
+            // posButton5
+            // 
+            posButton5.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            posButton5.ForeColor = System.Drawing.SystemColors.WindowText;
+            posButton5.Image = Resources.pasargad;
+            posButton5.Location = new System.Drawing.Point(63, 251);
+            posButton5.Margin = new System.Windows.Forms.Padding(12, 13, 12, 13);
+            posButton5.Name = "posButton5";
+            posButton5.Size = new System.Drawing.Size(226, 212);
+            posButton5.TabIndex = 8;
+            posButton5.Title = "پاسارگاد";
+            posButton5.UseVisualStyleBackColor = true;
+            posButton5.Click += posButton5_Click;
             // 
             // label3
             // 

@@ -18,7 +18,7 @@ public class WizardTests
         using var wizard = new Wizard();
 
         Assert.Equal("tabPage1", wizard.Step);
-        Assert.Equal(7, wizard.Find<FlowLayoutPanel>("flowLayoutPanel1").Controls.OfType<PosButton>().Count());
+        Assert.Equal(8, wizard.Find<FlowLayoutPanel>("flowLayoutPanel1").Controls.OfType<PosButton>().Count());
         Assert.False(wizard.Find<Button>("nextBtn").Enabled);
         Assert.False(wizard.Find<Button>("previousBtn").Enabled);
         Assert.False(wizard.Find<Button>("finishBtn").Visible);
@@ -28,9 +28,12 @@ public class WizardTests
     }
 
     [Theory]
+    [InlineData("posButton2", typeof(DefaultSettingControl), "بانک ملت")]
     [InlineData("posButton6", typeof(DefaultSettingControl), "بانک پارسیان")]
     [InlineData("posButton1", typeof(TejaratSettingControl), "بانک تجارت")]
     [InlineData("posButton3", typeof(DefaultSettingControl), "بانک صادرات")]
+    [InlineData("posButton4", typeof(DefaultSettingControl), "بانک اقتصاد نوین")]
+    [InlineData("posButton5", typeof(DefaultSettingControl), "بانک پاسارگاد")]
     [InlineData("posButton7", typeof(DefaultSettingControl), "بانک سپه")]
     [InlineData("posButton8", typeof(DefaultSettingControl), "بانک سامان")]
     public void EachBankButtonOpensItsOwnSettings(string bankButton, Type settingControl, string bankName)

@@ -9,9 +9,11 @@ public static class PosHandlerFactory
     {
         return bankType switch
         {
+            BankType.Mellat => new MellatHandler(),
             BankType.Parsian => new ParsianHandler(),
             BankType.Tejarat => new TejaratHandler(),
             BankType.Saderat => new SaderatHandler(),
+            BankType.EghtesadNovin => new EghtesadNovinHandler(),
             BankType.Pasargad => new PasargadHandler(),
             BankType.Sepah => new SepahHandler(),
             BankType.Saman => new SamanHandler(),

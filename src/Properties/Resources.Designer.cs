@@ -19,6 +19,7 @@ internal static class Resources
     internal static Bitmap parsian => (Bitmap)ResourceManager.GetObject(nameof(parsian));
     internal static Bitmap saderat => (Bitmap)ResourceManager.GetObject(nameof(saderat));
     internal static Bitmap eghtesadnovin => (Bitmap)ResourceManager.GetObject(nameof(eghtesadnovin));
+    internal static Bitmap pasargad => (Bitmap)ResourceManager.GetObject(nameof(pasargad));
     internal static Bitmap sepah => (Bitmap)ResourceManager.GetObject(nameof(sepah));
     internal static Bitmap saman => (Bitmap)ResourceManager.GetObject(nameof(saman));
     internal static Bitmap delete => (Bitmap)ResourceManager.GetObject(nameof(delete));
