@@ -335,7 +335,6 @@ namespace PelraVik
             var posHandler = PosHandlerFactory.Build(selectedBank);
             posHandler.Setup(posData);
             testBtn.Enabled = false;
-            posHandler.Send(amountValue);
             // UI updates run only inside the InvokeRequired branch, marshalled to the form's
             // thread. On success the returned string is shown as the transaction id, finish is
             // enabled, and the terminal is saved as verified.
@@ -376,6 +375,8 @@ namespace PelraVik
                     return 0;
                 }
                 );
+            // Sent only now: a quick reply calls one of the two callbacks at once.
+            posHandler.Send(amountValue);
             return;
 
         }

@@ -2,9 +2,9 @@
  * Runs a sale through the PcPosClassLibrary client, which reports the outcome both as the return
  * value of SyncSale and through its DataRecieved event. Send opens a client for the stored port
  * and address, subscribes the event handler, and runs SyncSale on a pool thread, storing the
- * result in the public receivedData field. The event handler chooses Success or Fail from the
- * event's own data. Those methods then read receivedData, so that field's contents at event time
- * decide the reference number or error code that is reported.
+ * result in the public receivedData field. The event is raised while SyncSale is still running, so
+ * the event handler stores the event's own data in receivedData before it chooses Success or Fail,
+ * which report the reference number or error code from that field.
  */
 using PcPosClassLibrary;
 using System;
@@ -81,6 +81,7 @@ public class PasargadHandler : IPosHandler
     private void PcPos_DataRecieved(object sender, EventArgs e)
     {
         var data = e as DataRecievedArgs;
+        receivedData = data?.recievedData;
 
         // An event without recieved data, or one with HasError set, counts as a failure.
         if (data?.recievedData is not null && !data.recievedData.HasError) Success(); else Fail();
