@@ -171,6 +171,8 @@ namespace PelraVik
         /// </summary>
         private void ShowSettingFields(BankType bankType)
         {
+            // Clear only removes the previous settings control, so it is disposed first.
+            foreach (var oldControl in panelSettings.Controls.Cast<Control>().ToList()) oldControl.Dispose();
             panelSettings.Controls.Clear();
 
             _posHandler = PosHandlerFactory.Build(bankType);
@@ -223,7 +225,7 @@ namespace PelraVik
                 selectedTabIndex++;
                 tabControl1.SelectedTab = tabPage3;
                 // Finish is shown where next was, since both buttons share a location, but it
-                // stays disabled until a test callback enables it.
+                // stays disabled until a successful test enables it.
                 nextBtn.Enabled = false;
                 previousBtn.Enabled = true;
                 posPictureBoxTab3.Image = (Image)Resources.ResourceManager.GetObject(posData.Name.ToLower());
@@ -272,7 +274,7 @@ namespace PelraVik
 
         /// <summary>
         /// Marks the in-memory record verified, raises SettingsUpdated and closes; this button is
-        /// enabled only after a test callback has run.
+        /// enabled only after a test sale has succeeded.
         /// </summary>
         private void finishBtn_Click(object sender, EventArgs e)
         {
@@ -356,8 +358,8 @@ namespace PelraVik
                     return 0;
                 }
                 );
-            // On failure finish and test are re-enabled, the terminal is saved with verified set
-            // to true, and the returned text is shown in a message box.
+            // On failure test is re-enabled, finish is disabled, the terminal is saved with verified
+            // set to false, and the returned text is shown in a message box.
             posHandler.OnFailure(
                 str =>
                 {
@@ -365,9 +367,9 @@ namespace PelraVik
                     {
                         Invoke(new Action(() =>
                         {
-                            finishBtn.Enabled = true;
+                            finishBtn.Enabled = false;
                             testBtn.Enabled = true;
-                            _currentSettingHandler?.SaveSetting(posHandler.GetDisplayName(), true, posHandler.GetBankType());
+                            _currentSettingHandler?.SaveSetting(posHandler.GetDisplayName(), false, posHandler.GetBankType());
                             SettingsUpdated?.Invoke();
                             MessageBox.Show(str, "اخطار", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign | MessageBoxOptions.RtlReading);
                         }));

@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using PelraVik.Model;
 using Xunit;
@@ -38,7 +40,7 @@ public class TestSaleTests
     [InlineData("posButton5", 7002, "12", "تراکنش نامعتبر است.")]
     [InlineData("posButton8", 8888, "51", "موجودی کافی در کارت برای انجام تراکنش وجود ندارد.")]
     [InlineData("posButton1", 7003, "203", "شماره پذیرنده نامعتبر است.")]
-    public void ADeclinedSaleShowsTheBanksMessageAndEnablesFinish(string bankButton, int port, string code, string message)
+    public void ADeclinedSaleShowsTheBanksMessageAndSavesTheTerminalUnverified(string bankButton, int port, string code, string message)
     {
         using var reader = new CardReader(port, code);
         using var wizard = new Wizard();
@@ -46,11 +48,12 @@ public class TestSaleTests
 
         Assert.Equal(message, Wizard.MessageOf(() => wizard.Click("testBtn")));
         Assert.Equal("", wizard.Find<TextBox>("transactionId").Text);
-        Assert.True(wizard.Find<Button>("finishBtn").Enabled);
+        Assert.False(wizard.Find<Button>("finishBtn").Enabled);
+        Assert.False(Setting.Load().Data.Single().IsVerified);
     }
 
     [Theory]
-    [InlineData("posButton5", "پاسخ نامعتبر از دستگاه کارتخوان دریافت شد.")]
+    [InlineData("posButton5", ConnectionError)]
     [InlineData("posButton8", ConnectionError)]
     [InlineData("posButton1", ConnectionError)]
     public void AnUnreachableReaderShowsTheBanksMessage(string bankButton, string message)
@@ -59,6 +62,34 @@ public class TestSaleTests
         wizard.SetUp(bankButton, 8888);
 
         Assert.Equal(message, Wizard.MessageOf(() => wizard.Click("testBtn")));
+    }
+
+    /// <summary>
+    /// The SSP1126 banks, whose SDK throws when the reader takes the sale and hangs up unanswered.
+    /// </summary>
+    [Theory]
+    [InlineData("posButton2")]
+    [InlineData("posButton3")]
+    [InlineData("posButton4")]
+    [InlineData("posButton7")]
+    [InlineData("posButton8")]
+    public void AReaderThatHangsUpShowsAMessageAndEnablesTheTestAgain(string bankButton)
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 8888);
+        listener.Start();
+        listener.BeginAcceptTcpClient(result => listener.EndAcceptTcpClient(result).Close(), null);
+        try
+        {
+            using var wizard = new Wizard();
+            wizard.SetUp(bankButton, 8888);
+
+            Assert.NotNull(Wizard.MessageOf(() => wizard.Click("testBtn")));
+            Assert.True(wizard.Find<Button>("testBtn").Enabled);
+        }
+        finally
+        {
+            listener.Stop();
+        }
     }
 
     [Theory]

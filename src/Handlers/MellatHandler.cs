@@ -66,9 +66,9 @@ public class MellatHandler : IPosHandler
 
     public void Send(decimal amount)
     {
-        try
+        Task.Run(() =>
         {
-            Task.Run(() =>
+            try
             {
                 _mediaType = MediaType.MF5600;
                 _tracsactionType = TransactionType.PcStartFinancial;
@@ -90,12 +90,12 @@ public class MellatHandler : IPosHandler
                 else if (posResult.ResponseCode == "00")
                     Success();
                 else Fail();
-            });
-        }
-        catch (Exception ex)
-        {
-            onFailure(ex.Message);
-        }
+            }
+            catch (Exception ex)
+            {
+                onFailure(ex.Message);
+            }
+        });
     }
 
     private void Success()

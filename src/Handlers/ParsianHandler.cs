@@ -153,7 +153,7 @@ public class ParsianHandler : IPosHandler
 
     /// <summary>
     /// Maps the RS digits to a Persian message by exact string match. An unlisted code, or a reply
-    /// without RS, gets the generic unknown-error text.
+    /// without RS, gets the generic unknown-error text, and no reply the connection-error text.
     /// </summary>
     private void Fail()
     {
@@ -203,6 +203,7 @@ public class ParsianHandler : IPosHandler
             }
             else onFailure("خطای ناشناخته در ارتباط با دستگاه کارتخوان.");
         }
+        else onFailure("خطا در برقراری ارتباط با دستگاه کارتخوان.");
     }
 
     public void OnSuccess(Func<string, int> fn)

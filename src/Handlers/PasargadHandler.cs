@@ -69,6 +69,8 @@ public class PasargadHandler : IPosHandler
             {
                 // Unsubscribing first keeps a late event from also reporting this failed sale.
                 pos.DataRecieved -= PcPos_DataRecieved;
+                // No result for this sale, so Fail reports the connection-error text.
+                receivedData = null;
                 Fail();
             }
             finally

@@ -66,9 +66,9 @@ public class SaderatHandler : IPosHandler
 
     public void Send(decimal amount)
     {
-        try
+        Task.Run(() =>
         {
-            Task.Run(() =>
+            try
             {
                 _mediaType = MediaType.MF5600;
                 _tracsactionType = TransactionType.PcStartFinancial;
@@ -91,12 +91,12 @@ public class SaderatHandler : IPosHandler
                 else if (posResult.ResponseCode == "00")
                     Success();
                 else Fail();
-            });
-        }
-        catch (Exception ex)
-        {
-            onFailure(ex.Message);
-        }
+            }
+            catch (Exception ex)
+            {
+                onFailure(ex.Message);
+            }
+        });
     }
 
     private void Success()

@@ -30,8 +30,8 @@ public class TejaratHandler : IPosHandler
     /// </summary>
     private string response;
     /// <summary>
-    /// Parsed form of response, assigned only in Success. Fail reads it and reports the
-    /// connection-error text while it is null.
+    /// Parsed form of response, assigned only in Success and cleared when a sale starts. Fail
+    /// reads it and reports the connection-error text while it is null.
     /// </summary>
     private JsonDocument responseJsonDocument;
 
@@ -71,6 +71,9 @@ public class TejaratHandler : IPosHandler
 
             try
             {
+                // An earlier sale's document is released, so Fail never reads its reply.
+                responseJsonDocument?.Dispose();
+                responseJsonDocument = null;
                 _dll_Total.InitiateService(serialNumber, acceptorId, terminalId
                     , ip, port, int.Parse("20"));
 
@@ -124,10 +127,10 @@ public class TejaratHandler : IPosHandler
     {
         if (response is not null && responseJsonDocument is not null)
         {
-            var resultProperty = responseJsonDocument.RootElement.GetProperty("Result");
-            if (!resultProperty.TryGetProperty("RespCode", out JsonElement respCode))
+            if (!responseJsonDocument.RootElement.TryGetProperty("Result", out JsonElement resultProperty)
+                || !resultProperty.TryGetProperty("RespCode", out JsonElement respCode))
             {
-                // RespCode does not exist in the Result property
+                // Result, or RespCode in it, does not exist
                 onFailure("خطا در برقراری ارتباط با دستگاه کارتخوان.");
             }
             else
@@ -135,8 +138,12 @@ public class TejaratHandler : IPosHandler
                 // RespCode exists, so get its value
                 var value = respCode.GetString();
 
+                // An approved code whose action result failed or whose trace number is 000000.
                 if (value == "00")
+                {
+                    onFailure("پاسخ نامعتبر از دستگاه کارتخوان دریافت شد.");
                     return;
+                }
 
                 var errorMessage = "";
 
