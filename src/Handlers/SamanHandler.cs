@@ -44,7 +44,7 @@ public class SamanHandler : IPosHandler
         posResult = new PosResult();
     }
 
-    public string GetDisplayName()
+    public virtual string GetDisplayName()
     {
         return "بانک سامان";
     }
@@ -175,7 +175,7 @@ public class SamanHandler : IPosHandler
         ip = setting.IP;
     }
 
-    public BankType GetBankType()
+    public virtual BankType GetBankType()
     {
         return BankType.Saman;
     }
