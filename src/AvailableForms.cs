@@ -68,7 +68,7 @@ namespace PelraVik
         /// only while this is true and then clears it, so code must set it right before assigning
         /// SelectedTab.
         /// </summary>
-        private bool tabChengeFlag = false;
+        private bool tabChangeFlag = false;
         private Button finishBtn;
         /// <summary>
         /// Wizard step, 1 to 3, matching tabPage1 to tabPage3; next and previous branch on this
@@ -106,9 +106,9 @@ namespace PelraVik
         /// </summary>
         private void tabControl1_Selecting(object sender, TabControlCancelEventArgs e)
         {
-            if (!tabChengeFlag)
+            if (!tabChangeFlag)
                 e.Cancel = true;
-            tabChengeFlag = false;
+            tabChangeFlag = false;
         }
 
         private void posButton2_Click(object sender, EventArgs e) => OpenSettings(BankType.Mellat);
@@ -136,10 +136,10 @@ namespace PelraVik
             };
             // Must be set before SelectedTab changes, or the Selecting handler cancels the switch
             // to step 2.
-            tabChengeFlag = true;
+            tabChangeFlag = true;
             tabControl1.SelectedTab = tabPage2;
             ShowSettingFields(bankType);
-            tabChengeFlag = false;
+            tabChangeFlag = false;
             selectedTabIndex = 2;
             nextBtn.Enabled = true;
             previousBtn.Enabled = true;
@@ -221,7 +221,7 @@ namespace PelraVik
 
                 SettingsUpdated?.Invoke();
 
-                tabChengeFlag = true;
+                tabChangeFlag = true;
                 selectedTabIndex++;
                 tabControl1.SelectedTab = tabPage3;
                 // Finish is shown where next was, since both buttons share a location, but it
@@ -247,7 +247,7 @@ namespace PelraVik
         {
             if (selectedTabIndex == 2)
             {
-                tabChengeFlag = true;
+                tabChangeFlag = true;
                 selectedTabIndex--;
                 tabControl1.SelectedTab = tabPage1;
                 nextBtn.Enabled = false;
@@ -258,7 +258,7 @@ namespace PelraVik
             }
             else if (selectedTabIndex == 3)
             {
-                tabChengeFlag = true;
+                tabChangeFlag = true;
                 selectedTabIndex--;
                 tabControl1.SelectedTab = tabPage2;
                 nextBtn.Enabled = true;
@@ -306,10 +306,10 @@ namespace PelraVik
 
             selectedBank = target.BankType;
             posData = ClonePosData(target);
-            tabChengeFlag = true;
+            tabChangeFlag = true;
             tabControl1.SelectedTab = tabPage2;
             ShowSettingFields(target.BankType);
-            tabChengeFlag = false;
+            tabChangeFlag = false;
             selectedTabIndex = 2;
             nextBtn.Enabled = true;
             previousBtn.Enabled = true;
@@ -317,7 +317,7 @@ namespace PelraVik
 
         private void previousBtn2_Click(object sender, EventArgs e)
         {
-            tabChengeFlag = true;
+            tabChangeFlag = true;
             tabControl1.SelectedTab = tabPage2;
         }
 

@@ -21,7 +21,7 @@ public class SaderatHandler : IPosHandler
 {
     private ResponseLanguage _responseLanguage;
     private AsyncType _asyncType;
-    private TransactionType _tracsactionType;
+    private TransactionType _transactionType;
     private MediaType _mediaType;
     private AccountType _accountType;
     /// <summary>
@@ -71,7 +71,7 @@ public class SaderatHandler : IPosHandler
             try
             {
                 _mediaType = MediaType.MF5600;
-                _tracsactionType = TransactionType.PcStartFinancial;
+                _transactionType = TransactionType.PcStartFinancial;
                 posResult = pcPosFactory.GetAuthorizedOperations();
 
                 if (PurchaseInitialization())
@@ -145,7 +145,7 @@ public class SaderatHandler : IPosHandler
     /// </summary>
     private bool PurchaseInitialization()
     {
-        _tracsactionType = TransactionType.GoodsAndServicePurchase;
+        _transactionType = TransactionType.GoodsAndServicePurchase;
 
         if (TransactionMediaInitialization())
             return false;
