@@ -126,17 +126,17 @@ public class ParsianHandler : IPosHandler
     {
         if (response is not null)
         {
-            var reg1 = new Regex(@"TR\s*=\s*(\d+)");
-            var reg2 = new Regex(@"RS\s*=\s*(\d+)");
-            Match m1 = reg1.Match(response);
-            Match m2 = reg2.Match(response);
+            var referenceRegex = new Regex(@"TR\s*=\s*(\d+)");
+            var responseCodeRegex = new Regex(@"RS\s*=\s*(\d+)");
+            Match referenceMatch = referenceRegex.Match(response);
+            Match responseCodeMatch = responseCodeRegex.Match(response);
 
 
-            if (m2.Success && m1.Success)
+            if (responseCodeMatch.Success && referenceMatch.Success)
             {
-                if (m2.Groups[1].Value == "00")
+                if (responseCodeMatch.Groups[1].Value == "00")
                 {
-                    var referenceNumber = m1.Groups[1].Value;
+                    var referenceNumber = referenceMatch.Groups[1].Value;
                     onSuccess(referenceNumber);
                 }
                 else
@@ -159,14 +159,12 @@ public class ParsianHandler : IPosHandler
     {
         if (response is not null)
         {
-            var reg1 = new Regex(@"TR\s*=\s*(\d+)");
-            var reg2 = new Regex(@"RS\s*=\s*(\d+)");
-            Match m1 = reg1.Match(response);
-            Match m2 = reg2.Match(response);
+            var responseCodeRegex = new Regex(@"RS\s*=\s*(\d+)");
+            Match responseCodeMatch = responseCodeRegex.Match(response);
             var errorMessage = "";
-            if (m2.Success)
+            if (responseCodeMatch.Success)
             {
-                switch (m2.Groups[1].Value)
+                switch (responseCodeMatch.Groups[1].Value)
                 {
                     case "12":
                         errorMessage = "تراکنش نامعتبر است.";
