@@ -67,18 +67,18 @@ public class TejaratHandler : IPosHandler
     {
         Task.Run(() =>
         {
-            Total _dll_Total = new Total();
+            Total total = new Total();
 
             try
             {
                 // An earlier sale's document is released, so Fail never reads its reply.
                 responseJsonDocument?.Dispose();
                 responseJsonDocument = null;
-                _dll_Total.InitiateService(serialNumber, acceptorId, terminalId
-                    , ip, port, int.Parse("20"));
+                total.InitiateService(serialNumber, acceptorId, terminalId
+                    , ip, port, 20);
 
                 // The amount is sent as its current-culture string, e.g. 99000m as "99000".
-                response = _dll_Total.Sale(amount + "");
+                response = total.Sale(amount + "");
 
                 // Called whenever Sale returns; Success itself decides between onSuccess and Fail.
                 Success();
@@ -91,7 +91,7 @@ public class TejaratHandler : IPosHandler
             finally
             {
                 // Runs on every path, after Success or Fail has already invoked its callback.
-                _dll_Total.Dispose();
+                total.Dispose();
             }
         });
     }
@@ -107,14 +107,14 @@ public class TejaratHandler : IPosHandler
 
         responseJsonDocument = JsonDocument.Parse(response, default);
 
-        var ActionResult = responseJsonDocument.RootElement.GetProperty("ActionResult").GetString();
+        var actionResult = responseJsonDocument.RootElement.GetProperty("ActionResult").GetString();
         var traceNo = responseJsonDocument.RootElement.GetProperty("Result").GetProperty("TraceNo").GetString();
         var respCode = responseJsonDocument.RootElement.GetProperty("Result").GetProperty("RespCode").GetString();
 
 
         // Example: {"ActionResult":"Success","Result":{"TraceNo":"123456","RespCode":"00"}}
         // reports 123456, while a TraceNo of 000000 is rejected even with RespCode 00.
-        if (ActionResult == "Success" && traceNo != "000000" && respCode == "00")
+        if (actionResult == "Success" && traceNo != "000000" && respCode == "00")
             onSuccess(traceNo);
         else Fail();
     }
