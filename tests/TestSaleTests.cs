@@ -3,13 +3,14 @@ using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using PelraVik.Model;
+using SSP1126.PcPos.BaseClasses;
 using Xunit;
 
 namespace PelraVik.Tests;
 
 /// <summary>
 /// The test step against the card reader stand-in, through each SDK family: Parsian (posButton6),
-/// Pasargad (posButton5), SSP1126 (Saman, posButton8, on the SDK's fixed port 8888) and Tejarat
+/// Pasargad (posButton5), SSP1126 (Saman, posButton8, on the SDK's fixed port PcPosFactory.LanPort) and Tejarat
 /// (posButton1).
 /// </summary>
 public class TestSaleTests
@@ -19,7 +20,7 @@ public class TestSaleTests
     [Theory]
     [InlineData("posButton6", 7001)]
     [InlineData("posButton5", 7002)]
-    [InlineData("posButton8", 8888)]
+    [InlineData("posButton8", PcPosFactory.LanPort)]
     [InlineData("posButton1", 7003)]
     public void AnApprovedSaleShowsTheReadersReferenceNumberAndSavesTheTerminalVerified(string bankButton, int port)
     {
@@ -38,7 +39,7 @@ public class TestSaleTests
     [Theory]
     [InlineData("posButton6", 7001, "55", "رمز وارد شده برای کارت نامعتبر است.")]
     [InlineData("posButton5", 7002, "12", "تراکنش نامعتبر است.")]
-    [InlineData("posButton8", 8888, "51", "موجودی کافی در کارت برای انجام تراکنش وجود ندارد.")]
+    [InlineData("posButton8", PcPosFactory.LanPort, "51", "موجودی کافی در کارت برای انجام تراکنش وجود ندارد.")]
     [InlineData("posButton1", 7003, "203", "شماره پذیرنده نامعتبر است.")]
     public void ADeclinedSaleShowsTheBanksMessageAndSavesTheTerminalUnverified(string bankButton, int port, string code, string message)
     {
@@ -75,13 +76,13 @@ public class TestSaleTests
     [InlineData("posButton8")]
     public void AReaderThatHangsUpShowsAMessageAndEnablesTheTestAgain(string bankButton)
     {
-        var listener = new TcpListener(IPAddress.Loopback, 8888);
+        var listener = new TcpListener(IPAddress.Loopback, PcPosFactory.LanPort);
         listener.Start();
         listener.BeginAcceptTcpClient(result => listener.EndAcceptTcpClient(result).Close(), null);
         try
         {
             using var wizard = new Wizard();
-            wizard.SetUp(bankButton, 8888);
+            wizard.SetUp(bankButton, PcPosFactory.LanPort);
 
             Assert.NotNull(Wizard.MessageOf(() => wizard.Click("testBtn")));
             Assert.True(wizard.Find<Button>("testBtn").Enabled);

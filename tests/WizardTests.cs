@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using PelraVik.Controls;
 using PelraVik.Model;
+using SSP1126.PcPos.BaseClasses;
 using Xunit;
 
 namespace PelraVik.Tests;
@@ -102,9 +103,9 @@ public class WizardTests
     [Fact]
     public void FinishAfterATestSaleRaisesSettingsUpdatedAndCloses()
     {
-        using var reader = new CardReader(8888);
+        using var reader = new CardReader(PcPosFactory.LanPort);
         using var wizard = new Wizard();
-        wizard.SetUp("posButton8", 8888);
+        wizard.SetUp("posButton8", PcPosFactory.LanPort);
         wizard.Click("testBtn");
         Assert.True(Wizard.WaitFor(() => wizard.Find<Button>("finishBtn").Enabled));
 
